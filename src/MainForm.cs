@@ -462,25 +462,18 @@ namespace ServiceController
                                };
                 BackgroundWorker.ReportProgress(1, lvi);
                }
-               // Each leftover name is opened by name to build its row. An exception here ends the
-               // scan and is passed on through e.Result.
+               // Each leftover name is reported by name alone: its service is gone, so nothing is
+               // read from it.
                foreach (string serviceName in serviceNameNotInList)
                 {
-                  var sc = new System.ServiceProcess.ServiceController(serviceName);
                   if (BackgroundWorker.CancellationPending)
                   {
                       e.Cancel = true;
-                      sc.Dispose();
                       break;
                   }
                   string[] subitems = new string[SERVICE_COLS];
-                  subitems[SERVICE_DISPLAY_NAME_COL] = sc.DisplayName;
-                  subitems[SERVICE_NAME_COL] = sc.ServiceName;
-                  subitems[SERVICE_STATUS_COL] = sc.Status.ToString();
-                  subitems[SERVICE_STARTUP_TYPE_COL] = NativeMethods.GetStartupType(sc.ServiceName).ToString();
-                  var lvi = new ListViewItem(subitems)
-                      {Name = sc.ServiceName, Checked = _favoriteServicesList.Contains(sc.ServiceName)};
-                  sc.Dispose();
+                  subitems[SERVICE_NAME_COL] = serviceName;
+                  var lvi = new ListViewItem(subitems) {Name = serviceName};
                   BackgroundWorker.ReportProgress(0, lvi);
                 }
             }
