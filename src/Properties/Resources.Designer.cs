@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Globalization;
 using System.Resources;
 
 namespace ServiceController.Properties
@@ -23,31 +22,29 @@ namespace ServiceController.Properties
             }
         }
 
-        internal static CultureInfo Culture { get; set; }
-
         internal static Bitmap PlayIcon
         {
-            get { return (Bitmap)ResourceManager.GetObject("PlayIcon", Culture); }
+            get { return (Bitmap)ResourceManager.GetObject("PlayIcon"); }
         }
 
         internal static Bitmap StopIcon
         {
-            get { return (Bitmap)ResourceManager.GetObject("StopIcon", Culture); }
+            get { return (Bitmap)ResourceManager.GetObject("StopIcon"); }
         }
 
         internal static Bitmap PauseIcon
         {
-            get { return (Bitmap)ResourceManager.GetObject("PauseIcon", Culture); }
+            get { return (Bitmap)ResourceManager.GetObject("PauseIcon"); }
         }
 
         internal static Bitmap ForwardIcon
         {
-            get { return (Bitmap)ResourceManager.GetObject("ForwardIcon", Culture); }
+            get { return (Bitmap)ResourceManager.GetObject("ForwardIcon"); }
         }
 
         internal static Bitmap InfoIcon
         {
-            get { return (Bitmap)ResourceManager.GetObject("InfoIcon", Culture); }
+            get { return (Bitmap)ResourceManager.GetObject("InfoIcon"); }
         }
     }
 }
