@@ -397,10 +397,11 @@ namespace ServiceController
                     return false;
                 }
                 XmlSerializer xmlSerializer= new XmlSerializer(typeof(List<string>));
-                var reader = new StreamReader(ConfigFilename);
-                _favoriteServicesList = new List<string>();
-                _favoriteServicesList =(List<string>) xmlSerializer.Deserialize(XmlReader.Create(reader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }));
-                reader.Close();
+                using (var reader = new StreamReader(ConfigFilename))
+                {
+                    _favoriteServicesList = new List<string>();
+                    _favoriteServicesList =(List<string>) xmlSerializer.Deserialize(XmlReader.Create(reader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }));
+                }
                 return true;
             }
             catch (Exception exception)
@@ -707,8 +708,11 @@ namespace ServiceController
                         break;
                 }
                 // The combo items are ServiceStartMode values, so the selection must be an enum
-                // value, not the cell text.
+                // value, not the cell text. The handler is detached meanwhile, so only the user's
+                // choice closes the editor and changes the start mode.
+                StartupTypeComboBox.SelectedIndexChanged -= StartupTypeComboBox_SelectedIndexChanged;
                 StartupTypeComboBox.SelectedItem = startupType;
+                StartupTypeComboBox.SelectedIndexChanged += StartupTypeComboBox_SelectedIndexChanged;
                 StartupTypeComboBox.Visible = true;
                 StartupTypeComboBox.BringToFront();
                 StartupTypeComboBox.Select();
