@@ -685,9 +685,9 @@ namespace ServiceController
                 int top = ServicesListView.Top + hit.SubItem.Bounds.Top;
                 // Sub-item 0 reports bounds for the whole row, so the first column's width is used
                 // instead.
-                if (hit.SubItem == hit.Item.SubItems[0])
+                if (hit.SubItem == hit.Item.SubItems[SERVICE_DISPLAY_NAME_COL])
                 {
-                    width = ServicesListView.Columns[0].Width;
+                    width = ServicesListView.Columns[SERVICE_DISPLAY_NAME_COL].Width;
                 }
                 StartupTypeComboBox.BeginUpdate();
                 StartupTypeComboBox.Location = new System.Drawing.Point(left, top);
