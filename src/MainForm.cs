@@ -453,8 +453,8 @@ namespace ServiceController
                  string[] subitems = new string[SERVICE_COLS];
                  subitems[SERVICE_DISPLAY_NAME_COL] = sc.DisplayName;
                  subitems[SERVICE_NAME_COL] = sc.ServiceName;
-                 subitems[SERVICE_STATUS_COL] = sc.Status.ToString(); ;
-                 subitems[SERVICE_STARTUP_TYPE_COL] = NativeMethods.GetStartupType(sc.ServiceName).ToString();;
+                 subitems[SERVICE_STATUS_COL] = sc.Status.ToString();
+                 subitems[SERVICE_STARTUP_TYPE_COL] = NativeMethods.GetStartupType(sc.ServiceName).ToString();
                  serviceNameNotInList.Remove(sc.ServiceName);
                  var lvi = new ListViewItem(subitems)
                                {
